@@ -1,0 +1,19 @@
+using System;
+using System.Text;
+using System.Runtime.InteropServices;
+
+namespace MediaStorm
+{
+    class CDApi
+    {
+        /// <summary>
+        /// Entry points into the Windows multimedia command interface; commands and replies pass as
+        /// text.
+        /// </summary>
+        [DllImport("winmm.dll")]
+        public extern static void mciSendStringA(string lpstrCommand, string lpstrReturnString, long uReturnLength, long hwndCallback);
+
+        [DllImport("winmm.dll")]
+        public static extern long mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+    }
+}
