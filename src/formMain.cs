@@ -302,7 +302,7 @@ namespace MediaStorm
             // The timer ticks every 200 ms. The track counts as finished one whole unit before its
             // truncated length. For example, a duration of 180.4 gives a threshold of 179, so the
             // bar never has to reach a maximum it could miss.
-            if (barProgress.Value < (int)engine.getCurrentDuration() - 1)
+            if (engine.getCurrentPosition() < (int)engine.getCurrentDuration() - 1)
             {
                 barProgress.Value = (int)engine.getCurrentPosition();
             }
