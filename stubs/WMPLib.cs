@@ -111,7 +111,7 @@ namespace WMPLib
         private readonly Stopwatch clock = new Stopwatch();
         private double startPosition;
 
-        public WMPMedia currentItem { get; set; }
+        public WMPMedia currentItem { get; internal set; }
 
         public double currentPosition
         {

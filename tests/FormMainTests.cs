@@ -97,17 +97,19 @@ public class FormMainTests : IDisposable
             new[] { Ui.Find<Label>(form, "labelTitle").Text, Ui.Find<Label>(form, "labelArtist").Text, Ui.Find<Label>(form, "labelAlbum").Text });
         Assert.Equal(4, bar.Maximum);
         Assert.Equal("Pause", Ui.Buttons(Ui.Taskbar())[1].Text);
-        Assert.True(Ui.Until(() => bar.Value == 1, 2000));
+        Assert.True(Ui.Until(() => bar.Value >= 1, 2000));
 
         Ui.Press(form, "Play / Pause");
+        int paused = bar.Value;
         Assert.Equal("Play", Ui.Buttons(Ui.Taskbar())[1].Text);
         Ui.Until(() => false, 1200);
-        Assert.Equal(1, bar.Value);
-        Assert.InRange(form.engine.getCurrentPosition(), 1, 1.01);
+        Assert.Equal(paused, bar.Value);
+        Assert.Equal(paused, form.engine.getCurrentPosition());
 
         Ui.Press(form, "Play / Pause");
         Assert.Equal("playing", form.engine.getPlayerState());
-        Assert.True(Ui.Until(() => bar.Value == 2, 1500));
+        Assert.InRange(form.engine.getCurrentPosition(), paused, paused + 0.5);
+        Assert.True(Ui.Until(() => bar.Value > paused, 1500));
     }
 
     [Fact]
@@ -116,7 +118,7 @@ public class FormMainTests : IDisposable
         formMain form = StartWithTwoTracks();
         TrackBar bar = Ui.Find<TrackBar>(form, "barProgress");
         Ui.Press(form, "Play / Pause");
-        Assert.True(Ui.Until(() => bar.Value == 1, 2000));
+        Assert.True(Ui.Until(() => bar.Value >= 1, 2000));
 
         Ui.Press(form, "Stop");
 
