@@ -11,9 +11,9 @@ namespace MediaStorm
         /// text.
         /// </summary>
         [DllImport("winmm.dll")]
-        public extern static void mciSendStringA(string lpstrCommand, string lpstrReturnString, long uReturnLength, long hwndCallback);
+        public extern static void mciSendStringA(string lpstrCommand, StringBuilder lpstrReturnString, int uReturnLength, IntPtr hwndCallback);
 
         [DllImport("winmm.dll")]
-        public static extern long mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
+        public static extern int mciSendString(string strCommand, StringBuilder strReturn, int iReturnLength, IntPtr hwndCallback);
     }
 }

@@ -86,7 +86,7 @@ namespace MediaStorm
                 IntPtr Result = m.Result;
                 if (Result.ToInt32() == HTCLIENT)
                 {
-                    if (IsOnGlass(m.LParam.ToInt32()))
+                    if (IsOnGlass((int)m.LParam.ToInt64()))
                         m.Result = new IntPtr(HTCAPTION);
                 }
             }

@@ -15,6 +15,7 @@ namespace MediaStorm
             {
                 MessageBox.Show("This program requires Windows 7 to run.", "OS not compatible");
                 Application.Exit();            
+                return;
             }
 
             // Visual styles must be enabled before the first form is created.

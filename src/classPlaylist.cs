@@ -34,8 +34,8 @@ namespace MediaStorm
 
         public string getItem(int index)
         {
-            // Indexes below zero or above the count return "Error" instead of throwing.
-            if (index >= 0 && index <= playlistItems)
+            // Indexes below zero or at or above the count return "Error" instead of throwing.
+            if (index >= 0 && index < playlistItems)
             {
                 return playlist[index];
             }

@@ -136,16 +136,16 @@ namespace MediaStorm
         }
 
         /// <summary>
-        /// The seek comes before play; when the status is "stopped", play assigns the URL again
-        /// after the seek.
+        /// Play comes before the seek; when the status is "stopped", play assigns the URL again,
+        /// so a seek made before it would be lost.
         /// </summary>
         public void jumpToPosition(double position)
         {
+            //Play the current item
+            play(currentPlaylistPosition);
+
             //Set the Player current position to the position
             mediaPlayer.controls.currentPosition = position;
-
-            //Play from that position
-            play(currentPlaylistPosition);
         }
 
         public void setCurrentPosition(double position)

@@ -158,12 +158,11 @@ namespace MediaStorm
 
         private void open()
         {
-            // This runs before the dialog opens, so the current item goes back to 0 even when the
-            // dialog is cancelled.
-            engine.setCurrentItem(0);
-
             if (dialogOpenFile.ShowDialog() == DialogResult.OK)
             {
+                // Only an accepted dialog sends the current item back to 0; a cancelled one
+                // leaves it on the item being played.
+                engine.setCurrentItem(0);
                 engine.stop();
                 engine.erasePlaylist();
                 listPlaylist.Items.Clear();
@@ -183,14 +182,14 @@ namespace MediaStorm
 
         private void openFolder()
         {
-            engine.setCurrentItem(0);
             if (dialogBrowseFolder.ShowDialog() == DialogResult.OK)
             {
+                engine.setCurrentItem(0);
                 engine.stop();
                 engine.erasePlaylist();
                 ListViewItem item;
                 // The search covers every subfolder of the chosen path.
-                string[] mp3files = Directory.GetFiles(dialogBrowseFolder.SelectedPath, "*.*mp3", SearchOption.AllDirectories);
+                string[] mp3files = Directory.GetFiles(dialogBrowseFolder.SelectedPath, "*.mp3", SearchOption.AllDirectories);
                 engine.addToPlaylist(mp3files);
 
                 listPlaylist.Items.Clear();
@@ -246,7 +245,7 @@ namespace MediaStorm
             {
                 // The old row's highlight is cleared before the index moves; after the move, the
                 // old row can no longer be reached through the current item number.
-                listPlaylist.Items[engine.getCurrentPlaylistItemNumber()].BackColor = this.BackColor;
+                listPlaylist.Items[engine.getCurrentPlaylistItemNumber()].BackColor = SystemColors.Window;
                 engine.stop();
                 engine.play(engine.getCurrentPlaylistItemNumber() + 1);
 
@@ -499,6 +498,7 @@ namespace MediaStorm
         {
             listPlaylist.Items.Clear();
             engine.erasePlaylist();
+            engine.setCurrentItem(0);
         }
         /*ADVANCED*/
         private void buttonOpenCDAudio_OnExecute(PropertyKeyRef key, PropVariantRef currentValue, IUISimplePropertySet commandExecutionProperties)

@@ -54,6 +54,11 @@ public class FormMainTests : IDisposable
         Ui.Press(form, "Play / Pause");
         Ui.Press(form, "Next");
 
+        // A cancelled dialog leaves the playing item current.
+        Ui.Cancel();
+        Ui.Press(form, "Open files");
+        Assert.Equal(1, form.engine.getCurrentPlaylistItemNumber());
+
         Ui.Answer(folder, "\"b.mp3\"");
         Ui.Press(form, "Open files");
         Assert.Equal(new[] { "b" }, Ui.Rows(form));
@@ -78,6 +83,11 @@ public class FormMainTests : IDisposable
         Ui.Answer();
         Ui.Press(form, "Open folder");
         Assert.Equal(new[] { "Alpha", "Gamma" }, Ui.Rows(form).OrderBy(t => t));
+
+        Ui.Press(form, "Next");
+        Ui.Cancel();
+        Ui.Press(form, "Open folder");
+        Assert.Equal(1, form.engine.getCurrentPlaylistItemNumber());
 
         Ui.Answer();
         Ui.Press(form, "Append folder");
@@ -227,6 +237,8 @@ public class FormMainTests : IDisposable
     public void ErasePlaylistEmptiesItAndPlayThenDoesNothing()
     {
         formMain form = StartWithTwoTracks();
+        Ui.Press(form, "Next");
+        Ui.Press(form, "Stop");
 
         Ui.Press(form, "Erase playlist");
         Ui.Press(form, "Play / Pause");
@@ -234,6 +246,12 @@ public class FormMainTests : IDisposable
         Assert.Empty(Ui.Rows(form));
         Assert.Equal(0, form.engine.getItemsNumber());
         Assert.Equal("stopped", form.engine.getPlayerState());
+
+        // A file appended after erasing is the first item again.
+        Ui.Answer(folder, "\"a.mp3\"");
+        Ui.Press(form, "Append files");
+        Ui.Press(form, "Play / Pause");
+        Assert.True(Ui.Highlighted(form, 0));
     }
 
     [Fact]
@@ -331,6 +349,7 @@ public class FormMainTests : IDisposable
         Assert.ThrowsAny<ArgumentException>(() => engine.addToPlaylist(new string[10001]));
         Assert.Equal(0, engine.getItemsNumber());
         Assert.Equal("Error", engine.getPlaylistItem(-1));
+        Assert.Equal("Error", engine.getPlaylistItem(0));
         Assert.Equal("Error", engine.getPlaylistItem(1));
     }
 }

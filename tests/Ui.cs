@@ -90,6 +90,25 @@ static class Ui
     /// </summary>
     public static void Answer(params string[] texts)
     {
+        OnDialog(dialog =>
+        {
+            foreach (string text in texts)
+            {
+                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = text;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }
+            if (texts.Length == 0)
+                ((Button)dialog.AcceptButton).PerformClick();
+        });
+    }
+
+    public static void Cancel()
+    {
+        OnDialog(dialog => ((Button)dialog.CancelButton).PerformClick());
+    }
+
+    private static void OnDialog(Action<Form> answer)
+    {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = 100;
         timer.Tick += (sender, e) =>
@@ -98,13 +117,7 @@ static class Ui
             if (dialog == null)
                 return;
             timer.Dispose();
-            foreach (string text in texts)
-            {
-                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = text;
-                ((Button)dialog.AcceptButton).PerformClick();
-            }
-            if (texts.Length == 0)
-                ((Button)dialog.AcceptButton).PerformClick();
+            answer(dialog);
         };
         timer.Start();
     }
