@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.CompilerServices;
-using System.Runtime.Versioning;
 using System.Windows.Forms;
 
 namespace MediaStorm
@@ -83,8 +81,7 @@ namespace MediaStorm
             base.WndProc(ref m);
             if (m.Msg == WM_NCHITTEST)
             {
-                IntPtr Result = m.Result;
-                if (Result.ToInt32() == HTCLIENT)
+                if (m.Result.ToInt32() == HTCLIENT)
                 {
                     if (IsOnGlass((int)m.LParam.ToInt64()))
                         m.Result = new IntPtr(HTCAPTION);
